@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+
+namespace WixGen
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            DirectoryInfo dir;
+            // Any argument count other than exactly one falls back to the current directory.
+            if (args.Length != 1)
+                dir = new DirectoryInfo(Environment.CurrentDirectory);
+            else
+                dir = new DirectoryInfo(args[0]);
+
+            // Relative path, so the output lands in the working directory, not the scanned folder;
+            // when no argument is given it is also listed, if it already existed.
+            string wixFile = "wix.txt";
+
+            var items = dir.GetFiles();
+
+            var fileStream = new FileStream(wixFile, FileMode.Create);
+            var stream = new StreamWriter(fileStream);
+
+            const string prefix = "file";
+            for (int i = 0; i < items.Length; i++)
+            {
+                // Identifiers follow array order: file0, file1, and so on.
+                string id = prefix + i;
+                     
+                var file = items[i];
+                // Names and paths are written unescaped, so a quote or ampersand yields invalid
+                // XML.
+                stream.WriteLine("<File Id=\"" + id + "\" Name=\"" + file.Name + "\"" + " Source=\"" + file.FullName + "\" />");
+            }
+
+            stream.Close();
+            fileStream.Close();
+        }
+    }
+}
