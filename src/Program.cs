@@ -30,9 +30,9 @@ namespace WixGen
                 string id = prefix + i;
                      
                 var file = items[i];
-                // Names and paths are written unescaped, so a quote or ampersand yields invalid
+                // Names and paths are escaped as XML attribute values, so a quote or ampersand stays valid
                 // XML.
-                stream.WriteLine("<File Id=\"" + id + "\" Name=\"" + file.Name + "\"" + " Source=\"" + file.FullName + "\" />");
+                stream.WriteLine("<File Id=\"" + id + "\" Name=\"" + System.Security.SecurityElement.Escape(file.Name) + "\"" + " Source=\"" + System.Security.SecurityElement.Escape(file.FullName) + "\" />");
             }
 
             stream.Close();
