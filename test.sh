@@ -14,6 +14,6 @@ check "job 1: odd name not escaped" 'has "Name=\"R&amp;D &quot;x&quot;.txt\" Sou
 cd "$t/b" && dotnet "$app"
 check "job 2: no argument does not list the current folder" 'lines 1 && has "Id=\"file0\" Name=\"one\" Source=\"$t/b/one\" />"'
 dotnet "$app" x y
-check "job 2: two arguments do not list the current folder with wix.txt" 'lines 2 && has "Name=\"wix.txt\" Source=\"$t/b/wix.txt\" />"'
+check "job 2: two arguments do not list the current folder, or list wix.txt" 'lines 1 && has "Name=\"one\"" && ! has "wix.txt"'
 echo "$pass passed, $fail failed"
 [ "$fail" = 0 ]

@@ -15,10 +15,11 @@ namespace WixGen
                 dir = new DirectoryInfo(args[0]);
 
             // Relative path, so the output lands in the working directory, not the scanned folder;
-            // when no argument is given it is also listed, if it already existed.
+            // when that folder is scanned, the output file is left out of the list.
             string wixFile = "wix.txt";
 
             var items = dir.GetFiles();
+            items = Array.FindAll(items, f => f.FullName != Path.GetFullPath(wixFile));
 
             var fileStream = new FileStream(wixFile, FileMode.Create);
             var stream = new StreamWriter(fileStream);
