@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security;
 
 namespace WixGen
 {
@@ -33,7 +34,7 @@ namespace WixGen
                 var file = items[i];
                 // Names and paths are escaped as XML attribute values, so a quote or ampersand stays valid
                 // XML.
-                stream.WriteLine("<File Id=\"" + id + "\" Name=\"" + System.Security.SecurityElement.Escape(file.Name) + "\"" + " Source=\"" + System.Security.SecurityElement.Escape(file.FullName) + "\" />");
+                stream.WriteLine("<File Id=\"" + id + "\" Name=\"" + SecurityElement.Escape(file.Name) + "\" Source=\"" + SecurityElement.Escape(file.FullName) + "\" />");
             }
 
             stream.Close();
