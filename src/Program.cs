@@ -20,7 +20,8 @@ namespace WixGen
             string wixFile = "wix.txt";
 
             var items = dir.GetFiles();
-            items = Array.FindAll(items, f => f.FullName != Path.GetFullPath(wixFile));
+            string wixPath = Path.GetFullPath(wixFile);
+            items = Array.FindAll(items, f => f.FullName != wixPath);
 
             var fileStream = new FileStream(wixFile, FileMode.Create);
             var stream = new StreamWriter(fileStream);
